@@ -29,14 +29,14 @@ namespace UnityEngine
  /// </summary>
  public class Sprite
  {
-  public Texture2D texture { get; private set; }
   public Rect rect { get; private set; }
   /// <summary>
-  /// The pivot is not kept: every caller gives the centre, where the colliders are centred too.
+  /// Keeps only the rect: nothing is drawn, and every caller gives the centre as the pivot, where
+  /// the colliders are centred too.
   /// </summary>
   public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
   {
-   return new Sprite { texture = texture, rect = rect };
+   return new Sprite { rect = rect };
   }
  }
  public class SpriteRenderer : Component
