@@ -80,11 +80,11 @@ namespace UnityEngine
     {
      continue;
     }
-    Vector3 c = go.transform.position, s = box.size, k = go.transform.localScale;
+    Vector3 centre = go.transform.position, size = box.size, scale = go.transform.localScale;
     float enter = 0, exit = float.PositiveInfinity;
-    if (Slab(ray.origin.x, ray.direction.x, c.x, s.x * k.x, ref enter, ref exit)
-        && Slab(ray.origin.y, ray.direction.y, c.y, s.y * k.y, ref enter, ref exit)
-        && Slab(ray.origin.z, ray.direction.z, c.z, s.z * k.z, ref enter, ref exit)
+    if (Slab(ray.origin.x, ray.direction.x, centre.x, size.x * scale.x, ref enter, ref exit)
+        && Slab(ray.origin.y, ray.direction.y, centre.y, size.y * scale.y, ref enter, ref exit)
+        && Slab(ray.origin.z, ray.direction.z, centre.z, size.z * scale.z, ref enter, ref exit)
         && enter < nearest)
     {
      nearest = enter;
