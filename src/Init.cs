@@ -188,6 +188,7 @@ public class Init : MonoBehaviour
       }
       break;
      case TouchPhase.Ended:
+     case TouchPhase.Canceled:
       fTouch = false;
       break;
     }

@@ -91,6 +91,16 @@ public class UpdateTests
   Input.SetTouch(TouchPhase.Ended, new Vector2(400, 248));
   Player.Frames(init, 20);
   Assert.Equal(new Vector3(0, -5, -10), camera.position);
+  // A drag that the system cancels is over too, and the arrows pan again.
+  Input.SetTouch(TouchPhase.Began, new Vector2(700, 50));
+  Player.Frames(init);
+  Input.SetTouch(TouchPhase.Canceled, new Vector2(700, 50));
+  Player.Frames(init);
+  Input.PressKey(KeyCode.DownArrow);
+  Player.Frames(init, 30);
+  Input.ReleaseKey(KeyCode.DownArrow);
+  Player.Frames(init);
+  Assert.Equal(-4.5f, camera.position.y, 3);
  }
  [Fact]
  public void HeldArrowKeysPanTheCameraUntilJustShortOfTheLimits()

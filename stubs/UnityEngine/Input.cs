@@ -21,7 +21,8 @@ namespace UnityEngine
   Began,
   Moved,
   Stationary,
-  Ended
+  Ended,
+  Canceled
  }
  public struct Touch
  {
@@ -30,7 +31,7 @@ namespace UnityEngine
  }
  /// <summary>
  /// One frame's input. The host sets it before Update and calls NextFrame after, so a press or a
- /// release counts in one frame only, and a touch stays from Began until Ended.
+ /// release counts in one frame only, and a touch stays from Began until Ended or Canceled.
  /// </summary>
  public static class Input
  {
@@ -99,8 +100,8 @@ namespace UnityEngine
    touch = new Touch { phase = phase, position = position };
   }
   /// <summary>
-  /// Host side, not in Unity: ends the frame. Presses and releases are over, an ended touch is gone
-  /// and any other touch stands still.
+  /// Host side, not in Unity: ends the frame. Presses and releases are over, an ended or canceled
+  /// touch is gone and any other touch stands still.
   /// </summary>
   public static void NextFrame()
   {
@@ -110,7 +111,7 @@ namespace UnityEngine
    mouseUp = false;
    if (touch != null)
    {
-    touch = touch.Value.phase == TouchPhase.Ended ? null : new Touch { phase = TouchPhase.Stationary, position = touch.Value.position };
+    touch = touch.Value.phase == TouchPhase.Ended || touch.Value.phase == TouchPhase.Canceled ? null : new Touch { phase = TouchPhase.Stationary, position = touch.Value.position };
    }
   }
  }
