@@ -365,7 +365,7 @@ public class Init : MonoBehaviour
  {
   if (fTouch)
   {
-   var positionTouch = (Vector3)Input.GetTouch(0).position;
+   var positionTouch = Input.GetTouch(0).position;
    // Uses 50 screen pixels per world unit, measured from where the drag began. Dragging 100 px
    // right puts the camera 2 units left of its start, so the scene follows the finger. The result
    // is then clamped to the pan limits.
